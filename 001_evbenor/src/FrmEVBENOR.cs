@@ -381,12 +381,12 @@ namespace evbenor
             {
                 string helpPath = Application.StartupPath;
                 // This drops the last folder of the startup path, so "C:\App\bin" becomes
-                // "C:\App". With no backslash, LastIndexOf gives -1 and Remove throws; the catch
+                // "C:\App". With no directory separator, LastIndexOf gives -1 and Remove throws; the catch
                 // below shows that as an error.
-                helpPath = helpPath.Remove(helpPath.LastIndexOf('\\'), helpPath.Length - helpPath.LastIndexOf('\\'));
+                helpPath = helpPath.Remove(helpPath.LastIndexOf(Path.DirectorySeparatorChar), helpPath.Length - helpPath.LastIndexOf(Path.DirectorySeparatorChar));
 
                 // Continuing the example, the result is "C:\App\Help\evbenor.chm".
-                helpPath = System.IO.Path.Combine(helpPath, "Help\\evbenor.chm");
+                helpPath = System.IO.Path.Combine(helpPath, "Help", "evbenor.chm");
                 // Disposing the Process object releases only its handle; the help viewer keeps
                 // running.
                 using (Process helpProcess = new System.Diagnostics.Process()) 

@@ -33,14 +33,14 @@ namespace evbenor.send
         _appFolder = appFolder;
         _templateFolder = _appFolder;
 
-        // A trailing backslash is removed first so that the next step strips the last folder name
+        // A trailing directory separator is removed first so that the next step strips the last folder name
         // rather than an empty segment.
-        if (_templateFolder[_templateFolder.Length - 1] == '\\')
+        if (_templateFolder[_templateFolder.Length - 1] == Path.DirectorySeparatorChar)
           _templateFolder = _templateFolder.Remove(_templateFolder.Length - 1, 1);
         // Drops the last path segment, so templates live in an "Xml" folder beside the application
-        // folder; for "C:\App\Bin\" this yields "C:\App\Xml". A path without any backslash makes
+        // folder; for "C:\App\Bin\" this yields "C:\App\Xml". A path without any separator makes
         // LastIndexOf return -1 and Remove throw.
-        _templateFolder = _templateFolder.Remove(_templateFolder.LastIndexOf('\\'), _templateFolder.Length - _templateFolder.LastIndexOf('\\'));
+        _templateFolder = _templateFolder.Remove(_templateFolder.LastIndexOf(Path.DirectorySeparatorChar), _templateFolder.Length - _templateFolder.LastIndexOf(Path.DirectorySeparatorChar));
         _templateFolder = Path.Combine(_templateFolder, "Xml");        
       }
 

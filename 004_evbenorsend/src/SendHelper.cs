@@ -291,16 +291,16 @@ namespace evbenor.send
         /// <summary>
         /// Returns the "Xml" folder next to the parent of appFolder. For example, "C:\App\bin\"
         /// becomes "C:\App\bin", then "C:\App", then "C:\App\Xml". An empty string or a path with
-        /// no backslash throws.
+        /// no directory separator throws.
         /// </summary>
         internal static string GetTemplateFolder(string appFolder)
         {
             string folder = appFolder;
             
-            if (folder[folder.Length - 1] == '\\')
+            if (folder[folder.Length - 1] == Path.DirectorySeparatorChar)
                 folder = folder.Remove(folder.Length - 1, 1);
             
-            folder = folder.Remove(folder.LastIndexOf('\\'), folder.Length - folder.LastIndexOf('\\'));
+            folder = folder.Remove(folder.LastIndexOf(Path.DirectorySeparatorChar), folder.Length - folder.LastIndexOf(Path.DirectorySeparatorChar));
             
             folder = Path.Combine(folder, "Xml");
             return folder;

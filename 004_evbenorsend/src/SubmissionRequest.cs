@@ -29,12 +29,12 @@ namespace evbenor.send
             _selRow = selRow;
             _templateFolder = appFolder;
             
-            if (_templateFolder[_templateFolder.Length - 1] == '\\')
+            if (_templateFolder[_templateFolder.Length - 1] == Path.DirectorySeparatorChar)
                 _templateFolder = _templateFolder.Remove(_templateFolder.Length - 1, 1);
 
             // Same parent-folder derivation as SendHelper.GetTemplateFolder, done inline. For
             // example, "C:\App\bin" gives "C:\App\Xml".
-            _templateFolder = _templateFolder.Remove(_templateFolder.LastIndexOf('\\'), _templateFolder.Length - _templateFolder.LastIndexOf('\\'));
+            _templateFolder = _templateFolder.Remove(_templateFolder.LastIndexOf(Path.DirectorySeparatorChar), _templateFolder.Length - _templateFolder.LastIndexOf(Path.DirectorySeparatorChar));
 
             _templateFolder = Path.Combine(_templateFolder, "Xml");
         }
