@@ -394,6 +394,10 @@ namespace evbenor
                     helpProcess.StartInfo = new System.Diagnostics.ProcessStartInfo(helpPath);
                     // The shell opens the .chm with its associated viewer.
                     helpProcess.StartInfo.UseShellExecute = true;
+                    // Mono's shell execute does not hand a document to its viewer, so on Unix
+                    // xdg-open opens it.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        helpProcess.StartInfo = new ProcessStartInfo("xdg-open", "\"" + helpPath + "\"");
                     helpProcess.Start();
                 }
             }
