@@ -21,7 +21,7 @@ namespace evbenor.settings
             // data and documents location.
             string path = Environment.GetFolderPath(
                                 Environment.SpecialFolder.CommonApplicationData);
-            path = Path.Combine(path, @"Quadavex\EVBENOR");
+            path = Path.Combine(path, "Quadavex", "EVBENOR");
             _iniFolder  = Path.Combine(path, "ini");
             _dataFolder = Path.Combine(path, "data");
             _docFolder = Path.Combine(path, "documents");
