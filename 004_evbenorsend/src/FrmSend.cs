@@ -35,7 +35,7 @@ namespace evbenor.send
 
         public FrmSend()
         {
-            Text = "Dokumenty";
+            Text = Resources.Documents;
             ShowInTaskbar = false;
             WindowState = FormWindowState.Maximized;
 
@@ -47,14 +47,14 @@ namespace evbenor.send
             }
 
             gridView.Columns.AddRange(new GridColumn[] {
-                NewColumn("docName", "Dokument", true),
-                NewColumn("docType", "Typ žádosti", true),
-                NewColumn("userName", "Uživatel", true),
-                NewColumn("status", "Stav", true),
-                NewColumn("sendDate", "Odesláno", true),
-                NewColumn("correlationID", "Correlation ID", false),
-                NewColumn("endPoint", "Adresa dotazu", false),
-                NewColumn("errorMessage", "Chyba", false)});
+                NewColumn("docName", Resources.ColDocName, true),
+                NewColumn("docType", Resources.ColDocType, true),
+                NewColumn("userName", Resources.ColUserName, true),
+                NewColumn("status", Resources.ColStatus, true),
+                NewColumn("sendDate", Resources.ColSendDate, true),
+                NewColumn("correlationID", Resources.ColCorrelationID, false),
+                NewColumn("endPoint", Resources.ColEndPoint, false),
+                NewColumn("errorMessage", Resources.Error, false)});
             gridView.Columns["sendDate"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             gridView.Columns["sendDate"].DisplayFormat.FormatString = "d.M.yyyy H:mm";
             gridView.GridControl = gridControl;
@@ -63,10 +63,10 @@ namespace evbenor.send
             gridControl.Dock = DockStyle.Fill;
 
             Panel panel = new Panel { Dock = DockStyle.Top, Height = 36 };
-            panel.Controls.Add(new Label { Text = "Typ žádosti:", Left = 8, Top = 10, AutoSize = true });
+            panel.Controls.Add(new Label { Text = Resources.ColDocType + ":", Left = 8, Top = 10, AutoSize = true });
             SetChoice(cmbDocType, dstEVBENOR.tblDocs, "docType", 90);
             panel.Controls.Add(cmbDocType);
-            panel.Controls.Add(new Label { Text = "Uživatel:", Left = 320, Top = 10, AutoSize = true });
+            panel.Controls.Add(new Label { Text = Resources.ColUserName + ":", Left = 320, Top = 10, AutoSize = true });
             SetChoice(cmbUser, dstEVBENOR.tblUsers, "loginName", 390);
             panel.Controls.Add(cmbUser);
 

@@ -58,6 +58,69 @@ namespace evbenor.send
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Correlation ID.
+        /// </summary>
+        internal static string ColCorrelationID {
+            get {
+                return ResourceManager.GetString("ColCorrelationID", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dokument.
+        /// </summary>
+        internal static string ColDocName {
+            get {
+                return ResourceManager.GetString("ColDocName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Typ žádosti.
+        /// </summary>
+        internal static string ColDocType {
+            get {
+                return ResourceManager.GetString("ColDocType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Adresa dotazu.
+        /// </summary>
+        internal static string ColEndPoint {
+            get {
+                return ResourceManager.GetString("ColEndPoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Odesláno.
+        /// </summary>
+        internal static string ColSendDate {
+            get {
+                return ResourceManager.GetString("ColSendDate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stav.
+        /// </summary>
+        internal static string ColStatus {
+            get {
+                return ResourceManager.GetString("ColStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Uživatel.
+        /// </summary>
+        internal static string ColUserName {
+            get {
+                return ResourceManager.GetString("ColUserName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Ptrvzit se.
         /// </summary>
         internal static string Confirm {
@@ -126,6 +189,15 @@ namespace evbenor.send
         internal static string DocumentNotFound {
             get {
                 return ResourceManager.GetString("DocumentNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dokumenty.
+        /// </summary>
+        internal static string Documents {
+            get {
+                return ResourceManager.GetString("Documents", resourceCulture);
             }
         }
         
