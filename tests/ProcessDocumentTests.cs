@@ -62,8 +62,8 @@ namespace evbenor.tests
         }
 
         [Theory]
-        [InlineData(false, "The user's certificate 00 is not in the store My.")]
-        [InlineData(true, "has no private key")]
+        [InlineData(false, "Certifikát uživatele 00 není v úložišti My.")]
+        [InlineData(true, "nemá soukromý klíč")]
         public void RefusesUserCertificateMissingOrWithoutKey(bool present, string message)
         {
             XmlDocument document = new XmlDocument();

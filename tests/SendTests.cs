@@ -79,6 +79,8 @@ namespace evbenor.tests
             dsEVBENOR data = new dsEVBENOR();
             data.tblUsers.Rows.Add("novak", "", "ID1", Convert.ToBase64String(Encoding.UTF8.GetBytes(password)), user.Subject, user.Thumbprint, user.NotAfter, (int)StoreName.My);
             data.tblDocs.Rows.Add("ELDP", docClass, "IC", "12345678", office.Subject, office.Thumbprint, office.NotAfter, (int)StoreName.AddressBook);
+            data.tblUsers.Rows.Add("svoboda", "", "ID2", Convert.ToBase64String(Encoding.UTF8.GetBytes(password)), user.Subject, user.Thumbprint, user.NotAfter, (int)StoreName.My);
+            data.tblDocs.Rows.Add("PRIHL", "CSSZ_PRIHL", "IC", "12345678", office.Subject, office.Thumbprint, office.NotAfter, (int)StoreName.AddressBook);
             data.WriteXml(settings.DataFile);
             return settings;
         }
@@ -141,14 +143,19 @@ namespace evbenor.tests
             using (Form parent = Dialogs.ShowView(new EvbenorSend()))
             {
                 Open(parent);
+                Open(parent);
 
-                DataRow row = Row(settings);
-                Assert.Equal("eldp.xml", row["docName"]);
-                Assert.Equal("ELDP", row["docType"]);
-                Assert.Equal("novak", row["userName"]);
-                Assert.Equal("Připraveno k odeslání", row["status"]);
-                Assert.StartsWith(settings.DocumentsFolder, (string)row["docFile"]);
-                Assert.Contains("Jan Novák", File.ReadAllText((string)row["docFile"]));
+                DataRowCollection rows = Dialogs.Read(settings).tblSend.Rows;
+                Assert.Equal(2, rows.Count);
+                foreach (DataRow row in rows)
+                {
+                    Assert.Equal("eldp.xml", row["docName"]);
+                    Assert.Equal("ELDP", row["docType"]);
+                    Assert.Equal("novak", row["userName"]);
+                    Assert.Equal("Připraveno k odeslání", row["status"]);
+                    Assert.StartsWith(settings.DocumentsFolder, (string)row["docFile"]);
+                    Assert.Contains("Jan Novák", File.ReadAllText((string)row["docFile"]));
+                }
             }
         }
 

@@ -29,19 +29,19 @@ namespace evbenor.process
             X509Certificate2 userCert = FindCertificate(docInfo.UserCertHash, (StoreName)docInfo.UserCertStore);
             if (userCert == null)
             {
-                message = String.Format("The user's certificate {0} is not in the store {1}.", docInfo.UserCertHash, (StoreName)docInfo.UserCertStore);
+                message = String.Format("Certifikát uživatele {0} není v úložišti {1}.", docInfo.UserCertHash, (StoreName)docInfo.UserCertStore);
                 return false;
             }
             RSA userKey = FindPrivateKey(userCert, (StoreName)docInfo.UserCertStore);
             if (userKey == null)
             {
-                message = String.Format("The user's certificate {0} has no private key.", docInfo.UserCertHash);
+                message = String.Format("Certifikát uživatele {0} nemá soukromý klíč.", docInfo.UserCertHash);
                 return false;
             }
             X509Certificate2 docCert = FindCertificate(docInfo.DocCertHash, (StoreName)docInfo.DocCertStore);
             if (docCert == null)
             {
-                message = String.Format("The document type's certificate {0} is not in the store {1}.", docInfo.DocCertHash, (StoreName)docInfo.DocCertStore);
+                message = String.Format("Certifikát typu žádosti {0} není v úložišti {1}.", docInfo.DocCertHash, (StoreName)docInfo.DocCertStore);
                 return false;
             }
 

@@ -107,7 +107,7 @@ namespace evbenor.send
 
         private void SaveData()
         {
-            dstEVBENOR.AcceptChanges();
+            dstEVBENOR.tblSend.AcceptChanges();
             dstEVBENOR.WriteXml(new EvbenorSettings().DataFile);
             gridView.RefreshData();
         }
