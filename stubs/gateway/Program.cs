@@ -30,7 +30,6 @@ namespace evbenor.gateway
 
         private static int Main(string[] args)
         {
-            string address = "127.0.0.1";
             int port = 0;
             try
             {
@@ -39,9 +38,6 @@ namespace evbenor.gateway
                     string value = args[i + 1];
                     switch (args[i])
                     {
-                        case "--address":
-                            address = value;
-                            break;
                         case "--port":
                             port = int.Parse(value);
                             break;
@@ -63,11 +59,11 @@ namespace evbenor.gateway
             }
             if (port <= 0)
             {
-                Console.Error.WriteLine("usage: gateway.exe --port PORT [--address 127.0.0.1] --user ID:PASSWORD [--user ...] [--polls N]");
+                Console.Error.WriteLine("usage: gateway.exe --port PORT --user ID:PASSWORD [--user ...] [--polls N]");
                 return 2;
             }
 
-            string prefix = string.Format("http://{0}:{1}/", address, port);
+            string prefix = string.Format("http://127.0.0.1:{0}/", port);
             _pollAddress = prefix + "poll";
             _listener = new HttpListener();
             _listener.Prefixes.Add(prefix);

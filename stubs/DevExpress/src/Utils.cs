@@ -9,9 +9,7 @@ namespace DevExpress.Utils
     public enum FormatType
     {
         None,
-        Numeric,
-        DateTime,
-        Custom
+        DateTime
     }
 
     /// <summary>
@@ -71,11 +69,7 @@ namespace DevExpress.LookAndFeel
 {
     public enum LookAndFeelStyle
     {
-        Flat,
-        UltraFlat,
-        Style3D,
-        Office2003,
-        Skin
+        Style3D
     }
 
     public class UserLookAndFeel

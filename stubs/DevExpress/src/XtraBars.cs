@@ -16,7 +16,6 @@ namespace DevExpress.XtraBars
 
     public enum BarDockStyle
     {
-        None,
         Top,
         Bottom
     }
@@ -24,8 +23,7 @@ namespace DevExpress.XtraBars
     public enum BarStaticItemSize
     {
         None,
-        Content,
-        Spring
+        Content
     }
 
     public enum BarLinkUserDefines
@@ -37,12 +35,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item)
-        {
-            Item = item;
-        }
-
-        public BarItem Item { get; }
     }
 
     public class BarShortcut
@@ -114,7 +106,7 @@ namespace DevExpress.XtraBars
         {
             t.Text = _caption;
             t.Enabled = _enabled;
-            t.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            t.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs());
             _shown.Add(t);
         }
     }

@@ -53,7 +53,6 @@ namespace DevExpress.XtraGrid
             Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             Grid.BackgroundColor = System.Drawing.SystemColors.Window;
             Grid.CellFormatting += (s, e) => View?.FormatCell(e);
-            Grid.CurrentCellChanged += (s, e) => View?.OnCurrentCellChanged();
             Controls.Add(Grid);
         }
 
@@ -115,7 +114,6 @@ namespace DevExpress.XtraGrid.Columns
         private bool _visible = true;
         private int _visibleIndex = -1;
         private string _caption;
-        private int _width;
         internal GridView View;
 
         public string FieldName { get; set; }
@@ -148,15 +146,6 @@ namespace DevExpress.XtraGrid.Columns
                 _visible = value >= 0;
                 View?.Sync();
             }
-        }
-
-        /// <summary>
-        /// The columns share the grid's width in proportion to their widths.
-        /// </summary>
-        public int Width
-        {
-            get { return _width; }
-            set { _width = value; View?.Sync(); }
         }
     }
 
@@ -212,32 +201,16 @@ namespace DevExpress.XtraGrid.Views.Base
     /// </summary>
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue, string displayText)
+        public RowCellCustomDrawEventArgs(GridColumn column, object cellValue, string displayText)
         {
-            RowHandle = rowHandle;
             Column = column;
             CellValue = cellValue;
             DisplayText = displayText;
         }
 
-        public int RowHandle { get; }
         public GridColumn Column { get; }
         public object CellValue { get; }
         public string DisplayText { get; set; }
-    }
-
-    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
-
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
     }
 
     public abstract class BaseView : Component
@@ -251,8 +224,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle
     {
-        None,
-        CellFocus,
         RowFocus
     }
 
@@ -293,8 +264,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : BaseView, ISupportInitialize
     {
         private bool _initializing;
-        private bool _syncing;
-        private int _focused = -1;
         private DataView _data;
 
         public GridView()
@@ -313,7 +282,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public List<GridColumnSortInfo> SortInfo { get; } = new List<GridColumnSortInfo>();
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
 
         public int FocusedRowHandle
         {
@@ -395,7 +363,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             DataGridView g = GridControl.Grid;
             int focused = FocusedRowHandle;
-            _syncing = true;
             if (_data == null || _data.Table != table)
             {
                 _data = new DataView(table);
@@ -410,7 +377,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 col.HeaderText = c.Caption;
                 col.Name = c.Name;
                 col.Tag = c;
-                col.FillWeight = c.Width > 0 ? c.Width : 100;
                 g.Columns.Add(col);
             }
             if (g.DataSource != _data)
@@ -425,21 +391,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 };
             }
-            _syncing = false;
             FocusedRowHandle = focused;
-            OnCurrentCellChanged();
-        }
-
-        internal void OnCurrentCellChanged()
-        {
-            int row = FocusedRowHandle;
-            if (_syncing || row == _focused)
-            {
-                return;
-            }
-            int prev = _focused;
-            _focused = row;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, row));
         }
 
         /// <summary>
@@ -457,7 +409,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             string text = column.DisplayFormat.FormatType != FormatType.None && value != null && format.Length > 0
                 ? (format.Contains("{") ? string.Format(format, value) : value.ToString(format, null))
                 : Convert.ToString(e.Value);
-            RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value, text);
+            RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(column, e.Value, text);
             CustomDrawCell?.Invoke(this, args);
             e.Value = args.DisplayText;
             e.FormattingApplied = true;

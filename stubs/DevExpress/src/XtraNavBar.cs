@@ -19,12 +19,6 @@ namespace DevExpress.XtraNavBar
 
     public class NavBarLinkEventArgs : EventArgs
     {
-        public NavBarLinkEventArgs(NavBarItemLink link)
-        {
-            Link = link;
-        }
-
-        public NavBarItemLink Link { get; }
     }
 
     /// <summary>
@@ -38,8 +32,6 @@ namespace DevExpress.XtraNavBar
         public bool CanDrag { get; set; }
         public string Caption { get; set; } = "";
         public string Name { get; set; }
-        public int SmallImageIndex { get; set; } = -1;
-        public int LargeImageIndex { get; set; } = -1;
 
         public bool Enabled
         {
@@ -53,10 +45,10 @@ namespace DevExpress.XtraNavBar
 
         public event NavBarLinkEventHandler LinkClicked;
 
-        internal void Show(Control c, NavBarItemLink link)
+        internal void Show(Control c)
         {
             c.Enabled = _enabled;
-            c.Click += (s, e) => LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
+            c.Click += (s, e) => LinkClicked?.Invoke(this, new NavBarLinkEventArgs());
             _shown.Add(c);
         }
     }
@@ -113,7 +105,6 @@ namespace DevExpress.XtraNavBar
         {
             SuspendLayout();
             Controls.Clear();
-            ImageList images = SmallImages as ImageList;
             foreach (NavBarGroup group in Groups)
             {
                 Label header = new Label();
@@ -134,14 +125,7 @@ namespace DevExpress.XtraNavBar
                     b.TextAlign = ContentAlignment.MiddleLeft;
                     b.Cursor = Cursors.Hand;
                     b.Height = 24;
-                    int index = link.Item.SmallImageIndex;
-                    if (images != null && index >= 0 && index < images.Images.Count)
-                    {
-                        b.Image = images.Images[index];
-                        b.ImageAlign = ContentAlignment.MiddleLeft;
-                        b.TextImageRelation = TextImageRelation.ImageBeforeText;
-                    }
-                    link.Item.Show(b, link);
+                    link.Item.Show(b);
                     Add(b);
                 }
             }
