@@ -20,22 +20,22 @@ namespace evbenor.settings
 
         public FrmOptions()
         {
-            txtServiceAddress = AddTextBox(this, "txtServiceAddress", "Adresa služby:", 12);
+            txtServiceAddress = AddTextBox(this, "txtServiceAddress", Resources.ServiceAddress, 12);
             chkSaveToFile = new CheckBox();
             chkSaveToFile.Name = "chkSaveToFile";
-            chkSaveToFile.Text = "Ukládat odesílaná data do souboru";
+            chkSaveToFile.Text = Resources.SaveToFile;
             chkSaveToFile.Location = new Point(12, 40);
             chkSaveToFile.Size = new Size(400, 22);
             Controls.Add(chkSaveToFile);
-            txtOutputFolder = AddTextBox(this, "txtOutputFolder", "Výstupní složka:", 68);
+            txtOutputFolder = AddTextBox(this, "txtOutputFolder", Resources.OutputFolder, 68);
 
             GroupBox grpProxy = new GroupBox();
-            grpProxy.Text = "Proxy server";
+            grpProxy.Text = Resources.ProxyServer;
             grpProxy.Location = new Point(12, 100);
             grpProxy.Size = new Size(416, 210);
             Controls.Add(grpProxy);
             // The index of each button is the UseProxyServer value.
-            string[] modes = { "Nepoužívat proxy server", "Použít tento proxy server", "Proxy server bez adresy" };
+            string[] modes = { Resources.ProxyNone, Resources.ProxyThis, Resources.ProxyNoAddress };
             rbProxyMode = new RadioButton[modes.Length];
             for (int i = 0; i < modes.Length; i++)
             {
@@ -46,26 +46,26 @@ namespace evbenor.settings
                 rbProxyMode[i].Size = new Size(390, 22);
                 grpProxy.Controls.Add(rbProxyMode[i]);
             }
-            txtProxyAddress = AddTextBox(grpProxy, "txtProxyAddress", "Adresa:", 96);
-            txtProxyPort = AddTextBox(grpProxy, "txtProxyPort", "Port:", 124);
-            txtProxyName = AddTextBox(grpProxy, "txtProxyName", "Jméno:", 152);
-            txtProxyPwd = AddTextBox(grpProxy, "txtProxyPwd", "Heslo:", 180);
+            txtProxyAddress = AddTextBox(grpProxy, "txtProxyAddress", Resources.ProxyAddress, 96);
+            txtProxyPort = AddTextBox(grpProxy, "txtProxyPort", Resources.ProxyPort, 124);
+            txtProxyName = AddTextBox(grpProxy, "txtProxyName", Resources.ProxyName, 152);
+            txtProxyPwd = AddTextBox(grpProxy, "txtProxyPwd", Resources.ProxyPassword, 180);
             txtProxyPwd.UseSystemPasswordChar = true;
 
             Button btnOK = new Button();
             btnOK.Name = "btnOK";
-            btnOK.Text = "OK";
+            btnOK.Text = Resources.Ok;
             btnOK.Location = new Point(272, 322);
             btnOK.Click += new EventHandler(btnOK_Click);
             Button btnCancel = new Button();
             btnCancel.Name = "btnCancel";
-            btnCancel.Text = "Storno";
+            btnCancel.Text = Resources.Cancel;
             btnCancel.Location = new Point(353, 322);
             btnCancel.DialogResult = DialogResult.Cancel;
             Controls.Add(btnOK);
             Controls.Add(btnCancel);
 
-            Text = "Možnosti";
+            Text = Resources.Options;
             ClientSize = new Size(440, 357);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
@@ -109,7 +109,7 @@ namespace evbenor.settings
             int port;
             if (!int.TryParse(txtProxyPort.Text, out port))
             {
-                MessageBox.Show(this, "Port proxy serveru musí být číslo.", "Chyba",
+                MessageBox.Show(this, Resources.PortNotNumber, Resources.Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
