@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
@@ -94,6 +95,17 @@ namespace evbenor.tests
                 Assert.Equal(cert.NotAfter, row["validTo"]);
                 Assert.Equal((int)StoreName.AddressBook, row["certStore"]);
             }
+        }
+
+        [Fact]
+        public void DocTypeWithoutCertificateIsShown()
+        {
+            EvbenorSettings settings = TestEnvironment.ResetSettings();
+            dsEVBENOR data = new dsEVBENOR();
+            data.tblDocs.Rows.Add("ELDP", "CSSZ_ELDP09", "", "", DBNull.Value);
+            data.WriteXml(settings.DataFile);
+            using (Form parent = Dialogs.ShowView(new DocList()))
+                Assert.Equal("", Dialogs.CertCell(parent, 0));
         }
 
         [Fact]

@@ -78,6 +78,18 @@ namespace evbenor.tests
             return ((GridView)grid.MainView).GetDataRow(0);
         }
 
+        /// <summary>
+        /// What the view's grid shows in the certName cell of a row.
+        /// </summary>
+        internal static object CertCell(Form parent, int row)
+        {
+            DataGridView grid = (DataGridView)parent.MdiChildren[0].Controls[0].Controls[0];
+            foreach (DataGridViewColumn column in grid.Columns)
+                if (column.DataPropertyName == "certName")
+                    return grid.Rows[row].Cells[column.Index].FormattedValue;
+            return null;
+        }
+
         internal static dsEVBENOR Read(EvbenorSettings settings)
         {
             dsEVBENOR data = new dsEVBENOR();
@@ -158,6 +170,21 @@ namespace evbenor.tests
                 view.DeleteView();
 
                 Assert.Equal(0, Dialogs.Read(settings).tblUsers.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void UserWithoutCertificateIsShown()
+        {
+            EvbenorSettings settings = TestEnvironment.ResetSettings();
+            dsEVBENOR data = new dsEVBENOR();
+            data.tblUsers.Rows.Add("novak", "", "ID1", "", "O=Test, CN=Test User", "AB");
+            data.tblUsers.Rows.Add("svoboda", "", "ID2", "", DBNull.Value, "");
+            data.WriteXml(settings.DataFile);
+            using (Form parent = Dialogs.ShowView(new UsersView()))
+            {
+                Assert.Equal("Test User", Dialogs.CertCell(parent, 0));
+                Assert.Equal("", Dialogs.CertCell(parent, 1));
             }
         }
 

@@ -139,7 +139,7 @@ namespace evbenor.documents
             // Shows the certificate's CN, as the users list does.
             if (e.Column.FieldName == "certName")
             {
-                foreach (string part in ((string)e.CellValue).Split(','))
+                foreach (string part in e.CellValue.ToString().Split(','))
                 {
                     if (part.Trim().StartsWith("CN="))
                     {

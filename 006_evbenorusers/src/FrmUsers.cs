@@ -102,7 +102,7 @@ namespace evbenor.users
             // first part beginning with "CN=" is shown; without such a part the full value stays.
             if (e.Column.FieldName.CompareTo("certName")==0)
             {
-                string s = (string)e.CellValue;
+                string s = e.CellValue.ToString();
                 string[] spl = s.Split(',');
                 if (spl.Length > 0)
                 {
