@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
@@ -77,7 +78,7 @@ namespace evbenor.tests
             X509Certificate2 user = new X509Certificate2(TestEnvironment.DataFile("user.cer"));
             X509Certificate2 office = new X509Certificate2(TestEnvironment.DataFile("office.cer"));
             dsEVBENOR data = new dsEVBENOR();
-            data.tblUsers.Rows.Add("novak", "", "ID1", Convert.ToBase64String(Encoding.UTF8.GetBytes(password)), user.Subject, user.Thumbprint, user.NotAfter, (int)StoreName.My);
+            data.tblUsers.Rows.Add("novak", "", "ID1", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)), user.Subject, user.Thumbprint, user.NotAfter, (int)StoreName.My);
             data.tblDocs.Rows.Add("ELDP", docClass, "IC", "12345678", office.Subject, office.Thumbprint, office.NotAfter, (int)StoreName.AddressBook);
             data.tblUsers.Rows.Add("svoboda", "", "ID2", Convert.ToBase64String(Encoding.UTF8.GetBytes(password)), user.Subject, user.Thumbprint, user.NotAfter, (int)StoreName.My);
             data.tblDocs.Rows.Add("PRIHL", "CSSZ_PRIHL", "IC", "12345678", office.Subject, office.Thumbprint, office.NotAfter, (int)StoreName.AddressBook);
@@ -306,6 +307,15 @@ namespace evbenor.tests
             Assert.Equal(3, response.PollInterval);
             Assert.Equal("http://127.0.0.1:1/poll", response.ResponseEndPoint);
             Assert.Equal(expected == ResponseType.SubmitError ? doc.DocumentElement.ChildNodes[1].OuterXml : "", response.ErrorMessage);
+        }
+
+        [Fact]
+        public void ResponseWithoutPollIntervalPollsAtOnce()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<GovTalkMessage><Header><MessageDetails><Qualifier>acknowledgement</Qualifier><Function>submit</Function>"
+                + "<ResponseEndPoint>http://127.0.0.1:1/poll</ResponseEndPoint></MessageDetails></Header></GovTalkMessage>");
+            Assert.Equal(0, new Response(doc).PollInterval);
         }
 
         [Theory]

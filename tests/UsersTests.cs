@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -100,6 +102,12 @@ namespace evbenor.tests
 
     public class UsersTests
     {
+        private static string Password(DataRow row)
+        {
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String((string)row["pwdEVBENOR"]),
+                                                                   null, DataProtectionScope.CurrentUser));
+        }
+
         private static EvbenorSettings WriteUser()
         {
             EvbenorSettings settings = TestEnvironment.ResetSettings();
@@ -129,7 +137,7 @@ namespace evbenor.tests
 
                 DataRow row = Dialogs.Read(settings).tblUsers.Rows.Find("svoboda");
                 Assert.Equal("ID2", row["identEVBENOR"]);
-                Assert.Equal("aGVzbG8=", row["pwdEVBENOR"]);
+                Assert.Equal("heslo", Password(row));
                 Assert.Equal(cert.Thumbprint, row["certHash"]);
                 Assert.Equal((int)StoreName.My, row["certStore"]);
                 Assert.Equal(cert.NotAfter, row["validTo"]);
@@ -154,7 +162,7 @@ namespace evbenor.tests
                 DataTable users = Dialogs.Read(settings).tblUsers;
                 Assert.Equal(1, users.Rows.Count);
                 Assert.Equal("jan@example.cz", users.Rows.Find("novak")["eMail"]);
-                Assert.Equal("aGVzbG8=", users.Rows[0]["pwdEVBENOR"]);
+                Assert.Equal("heslo", Password(users.Rows[0]));
                 Assert.Equal("jan@example.cz", Dialogs.FirstRow(parent)["eMail"]);
             }
         }

@@ -207,10 +207,9 @@ namespace evbenor.send
           {
             if (node.Name.Equals("ResponseEndPoint"))
             {
-              // Convert.ToInt32 returns 0 for a missing attribute, since GetAttribute then yields
-              // an empty string, which it rejects; a null string would give 0 but an empty one
-              // throws FormatException.
-              return Convert.ToInt32(node.GetAttribute("PollInterval"));
+              // A missing attribute gives an empty string, which is read as 0.
+              string interval = node.GetAttribute("PollInterval");
+              return interval.Length == 0 ? 0 : Convert.ToInt32(interval);
             }
           }
         }

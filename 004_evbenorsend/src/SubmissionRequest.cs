@@ -6,6 +6,7 @@ using System.Data;
 
 using Quadavex.Security;
 
+using evbenor.settings;
 using evbenor.view;
 
 namespace evbenor.send
@@ -42,10 +43,10 @@ namespace evbenor.send
         private void SetSenderDetails(XmlDocument doc)
         {
             // Both values are looked up by the userName of the selected row. The stored password
-            // is Base64-encoded UTF-8 and is decoded before it goes into the envelope.
+            // is protected for the current user and is unprotected before it goes into the envelope.
             SendHelper.SetDocSenderDetails(doc, 
                 SendHelper.GetUserValue(_data, "identEVBENOR", _selRow["userName"].ToString()), 
-                Base64.FromBase64(SendHelper.GetUserValue(_data, "pwdEVBENOR", _selRow["userName"].ToString()), new UTF8Encoding())
+                EvbenorSettings.UnprotectPassword(SendHelper.GetUserValue(_data, "pwdEVBENOR", _selRow["userName"].ToString()))
                 );
             
         }

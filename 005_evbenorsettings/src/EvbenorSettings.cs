@@ -248,6 +248,35 @@ namespace evbenor.settings
         }
 
         /// <summary>
+        /// Protects a user's gateway password for the data file as ProxyPwd does: Base64 of the
+        /// bytes protected for the current user; an empty password stays empty.
+        /// </summary>
+        public static string ProtectPassword(string password)
+        {
+            if (String.IsNullOrEmpty(password))
+                return String.Empty;
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password),
+                                                                null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Reads a password that ProtectPassword wrote; a value that cannot be unprotected, such as
+        /// one saved as Base64 of its UTF-8 text, is read as that text.
+        /// </summary>
+        public static string UnprotectPassword(string stored)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored),
+                                                                       null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException)
+            {
+                return Base64.FromBase64(stored, Encoding.UTF8);
+            }
+        }
+
+        /// <summary>
         /// Stored under the key ConnectionType as an integer; 0 is returned when unset.
         /// </summary>
         public int UseProxyServer

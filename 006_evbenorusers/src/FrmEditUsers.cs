@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
 using System.Windows.Forms;
-using Quadavex.Security;
 using evbenor.settings;
 using evbenor.view;
 
@@ -98,7 +96,7 @@ namespace evbenor.users
             txtLoginName.ReadOnly = true;
             txtEMail.Text = row["eMail"].ToString();
             txtIdentEVBENOR.Text = row["identEVBENOR"].ToString();
-            txtPassword.Text = Base64.FromBase64(row["pwdEVBENOR"].ToString(), Encoding.UTF8);
+            txtPassword.Text = EvbenorSettings.UnprotectPassword(row["pwdEVBENOR"].ToString());
             txtCertName.Text = row["certName"].ToString();
         }
 
@@ -129,7 +127,7 @@ namespace evbenor.users
             row["loginName"] = login;
             row["eMail"] = txtEMail.Text;
             row["identEVBENOR"] = txtIdentEVBENOR.Text;
-            row["pwdEVBENOR"] = Base64.ToBase64(txtPassword.Text, Encoding.UTF8);
+            row["pwdEVBENOR"] = EvbenorSettings.ProtectPassword(txtPassword.Text);
             if (_cert != null)
             {
                 row["certName"] = _cert.Subject;
