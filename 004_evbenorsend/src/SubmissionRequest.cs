@@ -1,10 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
-using System.Text;
 using System.Data;
-
-using Quadavex.Security;
 
 using evbenor.settings;
 using evbenor.view;
