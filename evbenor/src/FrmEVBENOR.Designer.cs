@@ -453,7 +453,7 @@ namespace evbenor
             this.itUserList.CanDrag = false;
             resources.ApplyResources(this.itUserList, "itUserList");
             this.itUserList.Name = "itUserList";
-            this.itUserList.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.itUsersList_LinkClicked);
+            this.itUserList.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.itUserList_LinkClicked);
             // 
             // itDocList
             // 

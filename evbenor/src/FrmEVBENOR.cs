@@ -211,7 +211,7 @@ namespace evbenor
         }
 
  
-        private void itUsersList_LinkClicked(object sender, NavBarLinkEventArgs e)
+        private void itUserList_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
             // The old view is closed before the buttons are set. Anything OnViewClosed disables,
             // if the old view raises ViewClosed, is then overwritten by the states below.

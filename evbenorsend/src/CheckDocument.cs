@@ -66,17 +66,17 @@ namespace evbenor.send
 
     public void Check()
     {
-      string cm, cmt;
-      GetCheckModuleName( Path.Combine( _templateFolder, _className + ".xml" ), out cm, out cmt );
+      string modName, modType;
+      GetCheckModuleName( Path.Combine( _templateFolder, _className + ".xml" ), out modName, out modType );
 
-      if ( String.IsNullOrEmpty( cm ) )
+      if ( String.IsNullOrEmpty( modName ) )
         throw new ArgumentNullException( "CheckModuleName", Resources.ParameterNotDefined );
 
-      if ( String.IsNullOrEmpty( cmt ) )
+      if ( String.IsNullOrEmpty( modType ) )
         throw new ArgumentNullException( "CheckModuleType", Resources.ParameterNotDefined );
 
       // The plug-in assembly is resolved relative to the app folder, not the template folder.
-      var checkModule = LoadCheckModule( Path.Combine( _appFolder, cm ), cmt );
+      var checkModule = LoadCheckModule( Path.Combine( _appFolder, modName ), modType );
       string error;
       if ( !checkModule.CheckDocument( _document, out error ) )
         throw new CheckDocumentException( error );

@@ -39,10 +39,10 @@ namespace evbenor.send
             ShowInTaskbar = false;
             WindowState = FormWindowState.Maximized;
 
-            EvbenorSettings rs = new EvbenorSettings();
-            if (File.Exists(rs.DataFile))
+            EvbenorSettings settings = new EvbenorSettings();
+            if (File.Exists(settings.DataFile))
             {
-                dstEVBENOR.ReadXml(rs.DataFile);
+                dstEVBENOR.ReadXml(settings.DataFile);
                 dstEVBENOR.AcceptChanges();
             }
 
@@ -153,14 +153,14 @@ namespace evbenor.send
                 ShowWarning(Resources.DocTypeNotSelected);
                 return;
             }
-            EvbenorSettings rs = new EvbenorSettings();
+            EvbenorSettings settings = new EvbenorSettings();
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.Filter = "XML (*.xml)|*.xml";
-                dlg.InitialDirectory = rs.LastOpenDocFolder;
+                dlg.InitialDirectory = settings.LastOpenDocFolder;
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
-                rs.LastOpenDocFolder = Path.GetDirectoryName(dlg.FileName);
+                settings.LastOpenDocFolder = Path.GetDirectoryName(dlg.FileName);
                 AddDocument(dlg.FileName);
             }
         }
@@ -188,7 +188,7 @@ namespace evbenor.send
             DataRow row = FocusedRow();
             if (row == null)
                 return;
-            EvbenorSettings rs = new EvbenorSettings();
+            EvbenorSettings settings = new EvbenorSettings();
             XmlDocument govTalk;
             try
             {
@@ -197,8 +197,8 @@ namespace evbenor.send
                 XmlDocument subReq = new SubmissionRequest(appFolder, dstEVBENOR, row).Load();
                 new CheckDocument(appFolder, SendHelper.GetDocValue(dstEVBENOR, "docClass", row["docType"].ToString()), doc).Check();
                 govTalk = new ProcessDocument(appFolder, subReq, doc, dstEVBENOR, row).Process();
-                if (rs.SaveToFile)
-                    govTalk.Save(Path.Combine(rs.OutputFolder, "GovTalk_" + row["docName"]));
+                if (settings.SaveToFile)
+                    govTalk.Save(Path.Combine(settings.OutputFolder, "GovTalk_" + row["docName"]));
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace evbenor.send
             row["sendDate"] = DateTime.Now;
             row["errorMessage"] = "";
             SaveData();
-            Start(new Sender(this, (int)row["ID"], govTalk, rs.ServiceAddress, appFolder), true);
+            Start(new Sender(this, (int)row["ID"], govTalk, settings.ServiceAddress, appFolder), true);
         }
 
         public void QueryEvbenorGate(string appFolder, string appName, string appFile)

@@ -63,7 +63,7 @@ namespace evbenor.send
         /// <returns>Vrací kompletně vytvořený dokument submission request. 
         /// Případně vyvolá výjimky na straně 
         /// elementu xml document Load().</returns>
-        private XmlDocument LoadSubmisionRequest()
+        private XmlDocument LoadSubmissionRequest()
         {
             XmlDocument doc = new XmlDocument();
             // With a null resolver, external DTDs and entities in the template are not fetched.
@@ -80,7 +80,7 @@ namespace evbenor.send
 
         public XmlDocument Load()
         {
-            return LoadSubmisionRequest();
+            return LoadSubmissionRequest();
         }
     }
 }

@@ -66,10 +66,10 @@ namespace evbenor.documents
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            EvbenorSettings rs = new EvbenorSettings();
-            if (File.Exists(rs.DataFile))
+            EvbenorSettings settings = new EvbenorSettings();
+            if (File.Exists(settings.DataFile))
             {
-                dstEVBENOR.ReadXml(rs.DataFile);
+                dstEVBENOR.ReadXml(settings.DataFile);
                 dstEVBENOR.AcceptChanges();
                 gridView.FocusedRowHandle = 0;
             }

@@ -26,11 +26,11 @@ namespace evbenor.users
 
         private void FrmUsers_Load(object sender, EventArgs e)
         {
-            EvbenorSettings rs = new EvbenorSettings();
+            EvbenorSettings settings = new EvbenorSettings();
             // Without a data file the list stays empty.
-            if (System.IO.File.Exists(rs.DataFile))
+            if (System.IO.File.Exists(settings.DataFile))
             {
-                dstEVBENOR.ReadXml(rs.DataFile);
+                dstEVBENOR.ReadXml(settings.DataFile);
                 // Marks the loaded rows as unchanged, so the file contents are the baseline for
                 // later edits.
                 dstEVBENOR.AcceptChanges();
@@ -82,12 +82,12 @@ namespace evbenor.users
                 Cursor = Cursors.WaitCursor;
                 try
                 {
-                    EvbenorSettings rs = new EvbenorSettings();
+                    EvbenorSettings settings = new EvbenorSettings();
                     // The row is deleted, accepted so it leaves the table for good, and then the
                     // whole data set overwrites the data file.
                     gridView.DeleteRow(gridView.FocusedRowHandle);
                     dstEVBENOR.AcceptChanges();
-                    dstEVBENOR.WriteXml(rs.DataFile);
+                    dstEVBENOR.WriteXml(settings.DataFile);
                 }
                 finally
                 {
