@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using evbenor.settings;
 using evbenor.users;
@@ -291,7 +290,6 @@ namespace evbenor
         {
             if ( _view != null)
             {
-                System.Object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyTitleAttribute), false) ;
                 // A fixed caption and the executable's file name are passed on. The startup folder
                 // is the base path for the view.
                 _view.SendDocument(Application.StartupPath, "Komunikátor EVBENOR", System.IO.Path.GetFileName(Application.ExecutablePath));
@@ -310,7 +308,6 @@ namespace evbenor
         {
             if ( _view != null)
             {
-                System.Object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyTitleAttribute), false) ;
                 _view.QueryEvbenor(Application.StartupPath, "Komunikátor EVBENOR", System.IO.Path.GetFileName(Application.ExecutablePath));
 
             }
