@@ -26,12 +26,12 @@ namespace evbenor.send
         /// DataSetu dsEVBENOR.
         /// </summary>
         /// <param name="data">Instance DataSetu dsEVBENOR</param>
-        /// <param name="colName">nazev sloupce pro vrat√°kanou hodnotu
+        /// <param name="colName">nazev sloupce pro vracenou hodnotu
         /// vraci hodnotu ve forme retezce</param>
         /// <param name="key">hodnota dle ktere se pro vybrany sloupec
         /// hleda radek v tabulce tblDocs obsahujici pozadavany zaznam</param>
         /// <returns>retezec obsahujici hodnotu ve sloupci 
-        /// ColName najitnelo dle key radky v tabulce tblDocs.</returns>
+        /// ColName nalezene dle key radky v tabulce tblDocs.</returns>
         internal static string GetDocValue(dsEVBENOR data, string colName, string key)
         {
             // Rows.Find searches by the primary key of tblDocs, so the key must match that key
@@ -53,12 +53,12 @@ namespace evbenor.send
         /// DataSetu dsEVBENOR.
         /// </summary>
         /// <param name="data">Instance DataSetu dsEVBENOR</param>
-        /// <param name="colName">nazev sloupce pro vrat√°kanou hodnotu
+        /// <param name="colName">nazev sloupce pro vracenou hodnotu
         /// vraci hodnotu ve forme retezce</param>
         /// <param name="key">hodnota dle ktere se pro vybrany sloupec
         /// hleda radek v tabulce tblUsers obsahujici pozadavany zaznam</param>
         /// <returns>retezec obsahujici hodnotu ve sloupci 
-        /// ColName najitnelo dle key radky v tabulce tblUsers.</returns>
+        /// ColName nalezene dle key radky v tabulce tblUsers.</returns>
         internal static string GetUserValue(dsEVBENOR data, string colName, string key)
         {
             // Looks up the user by the tblUsers primary key. A user missing from the configuration
@@ -153,7 +153,7 @@ namespace evbenor.send
         /// typu dokumentu.
         /// </summary>
         /// <param name="doc">Instance v mist nacteneho dokumentu SubmissionRequest</param>
-        /// <param name="className">Hodnota jak  b√Ωt n√°zev tidy do verejne ƒça≈õti v UPVS</param>
+        /// <param name="className">Hodnota, ktera ma byt nazvem tridy ve verejne casti UPVS</param>
         internal static void SetDocClassName(XmlDocument doc, string className)
         {
             string realClassName;
